@@ -1,0 +1,78 @@
+using System;
+using System.ServiceProcess;
+
+namespace Yaulw.Process
+{
+    /// <summary>
+    /// Asks the service manager about a service, and starts or stops it
+    /// </summary>
+    public static class ServiceW
+    {
+        /// <summary>
+        /// True when the service is installed and running
+        /// </summary>
+        public static bool IsServiceRunning(string name)
+        {
+            using (ServiceController service = new ServiceController(name))
+            {
+                try
+                {
+                    return service.Status == ServiceControllerStatus.Running;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts the service and waits until it runs; false when it is missing or the wait runs out
+        /// </summary>
+        public static bool StartService(string name, int timeoutSeconds)
+        {
+            using (ServiceController service = new ServiceController(name))
+            {
+                try
+                {
+                    service.Start();
+                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(timeoutSeconds));
+                    return true;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false;
+                }
+                catch (System.ServiceProcess.TimeoutException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops the service and, if bWaitForStop, waits until it has stopped; false when it is missing or the wait runs out
+        /// </summary>
+        public static bool StopService(string name, bool bWaitForStop, int timeoutSeconds)
+        {
+            using (ServiceController service = new ServiceController(name))
+            {
+                try
+                {
+                    service.Stop();
+                    if (bWaitForStop)
+                        service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(timeoutSeconds));
+                    return true;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false;
+                }
+                catch (System.ServiceProcess.TimeoutException)
+                {
+                    return false;
+                }
+            }
+        }
+    }
+}
