@@ -31,23 +31,11 @@ namespace Yaulw.Process
         /// </summary>
         public static bool StartService(string name, int timeoutSeconds)
         {
-            using (ServiceController service = new ServiceController(name))
+            return Control(name, service =>
             {
-                try
-                {
-                    service.Start();
-                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(timeoutSeconds));
-                    return true;
-                }
-                catch (InvalidOperationException)
-                {
-                    return false;
-                }
-                catch (System.ServiceProcess.TimeoutException)
-                {
-                    return false;
-                }
-            }
+                service.Start();
+                service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(timeoutSeconds));
+            });
         }
 
         /// <summary>
@@ -55,13 +43,21 @@ namespace Yaulw.Process
         /// </summary>
         public static bool StopService(string name, bool bWaitForStop, int timeoutSeconds)
         {
+            return Control(name, service =>
+            {
+                service.Stop();
+                if (bWaitForStop)
+                    service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(timeoutSeconds));
+            });
+        }
+
+        private static bool Control(string name, Action<ServiceController> control)
+        {
             using (ServiceController service = new ServiceController(name))
             {
                 try
                 {
-                    service.Stop();
-                    if (bWaitForStop)
-                        service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(timeoutSeconds));
+                    control(service);
                     return true;
                 }
                 catch (InvalidOperationException)
