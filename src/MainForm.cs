@@ -213,7 +213,7 @@ namespace RegistrationAPI_Tester
                 if (IPAddress.TryParse(Pluto.MSL.Api.API.GetExternalIP(), out ExternalIP))
                 {
                     if (IsOnSynoLinNetwork ||
-                        ExternalIP == IPAddress.None)
+                        ExternalIP.Equals(IPAddress.None))
                     {
                         textExternalIP.Text = NOT_AVAILABLE;
                     }
@@ -376,8 +376,11 @@ namespace RegistrationAPI_Tester
                 }
                 
             }
-            catch (Exception)
-            { }
+            catch (Exception exc)
+            {
+                Yaulw.WinForms.MsgBox.ShowError(this, "Updating the Service failed", exc.Message, MessageBoxButtons.OK);
+                return;
+            }
 
             Yaulw.WinForms.MsgBox.ShowError(this, "Updating the Service failed", String.Format("Failed to download the file to update the service, please download and install manually: '{0}'", Configuration.DOWNLOAD_MINISETUP_URL), MessageBoxButtons.OK);
            
@@ -443,7 +446,7 @@ namespace RegistrationAPI_Tester
                         
                     else
                     {
-                        Yaulw.WinForms.MsgBox.ShowError(this, "External IP/Internal IP/ or Port not valid", String.Format("The external IP / internal IP or the Port are invalid external IP:{0} internal IP:{1} on Port:{2}", textExternalIP.Text , textDetectedInternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
+                        Yaulw.WinForms.MsgBox.ShowError(this, "External IP/Internal IP/ or Port not valid", String.Format("The external IP / internal IP or the Port are invalid external IP:{0} internal IP:{1} on Port:{2}", textDetectedExternalIP.Text , textDetectedInternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
                     }
 
                 }
@@ -471,18 +474,18 @@ namespace RegistrationAPI_Tester
                     bool bIPandPort = ValidIPandPort(textDetectedExternalIP.Text, textExternalPort.Text);
                     if (bIPandPort)
                     {
-                        if (RegistrationAPI.API.IsServerReachable(textExternalIP.Text, UInt32.Parse(textExternalPort.Text)))
+                        if (RegistrationAPI.API.IsServerReachable(textDetectedExternalIP.Text, UInt32.Parse(textExternalPort.Text)))
                         {
-                            Yaulw.WinForms.MsgBox.ShowInfo(this, "Communication Success", String.Format("SynoLin's Mobile Gateway successfully communicated with IP:{0} on Port:{1}", textExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
+                            Yaulw.WinForms.MsgBox.ShowInfo(this, "Communication Success", String.Format("SynoLin's Mobile Gateway successfully communicated with IP:{0} on Port:{1}", textDetectedExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
                         }
                         else
                         {
-                            Yaulw.WinForms.MsgBox.ShowError(this, "Communication Failed", String.Format("SynoLin's Mobile Gateway was unsuccessful in communicating with IP:{0} on Port:{1}", textExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
+                            Yaulw.WinForms.MsgBox.ShowError(this, "Communication Failed", String.Format("SynoLin's Mobile Gateway was unsuccessful in communicating with IP:{0} on Port:{1}", textDetectedExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
                         }
                     }
                     else
                     {
-                        Yaulw.WinForms.MsgBox.ShowError(this, "External IP or Port not valid", String.Format("The external IP or the external Port are invalid IP:{0} on Port:{1}", textExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
+                        Yaulw.WinForms.MsgBox.ShowError(this, "External IP or Port not valid", String.Format("The external IP or the external Port are invalid IP:{0} on Port:{1}", textDetectedExternalIP.Text, textExternalPort.Text), MessageBoxButtons.OK);
                     }
                 }
             }
@@ -567,8 +570,11 @@ namespace RegistrationAPI_Tester
                 }
 
             }
-            catch (Exception)
-            { }
+            catch (Exception exc)
+            {
+                Yaulw.WinForms.MsgBox.ShowError(this, "Reinstalling the Service failed", exc.Message, MessageBoxButtons.OK);
+                return;
+            }
 
             Yaulw.WinForms.MsgBox.ShowError(this, "Reinstalling the Service failed", String.Format("Failed to download the file to update the service, please download and install manually: '{0}'", Configuration.DOWNLOAD_SETUP_URL), MessageBoxButtons.OK);
         }

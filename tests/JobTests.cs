@@ -139,11 +139,17 @@ namespace DiagnoseMobile.Tests
             Assert.True(Hosts.GatewayPrinted(string.Format("UpdateServer {0} internalIP={1} externalIP=127.0.0.1 port=8732", Hosts.HostGuid, localIP)));
         }
 
-        [Fact]
-        public void IsServerReachableAsksTheGatewayToReachThisServer()
+        [Theory]
+        [InlineData("127.0.0.1")]
+        [InlineData("N/A")]
+        public void IsServerReachableAsksTheGatewayToReachThisServerAtTheDetectedExternalIP(string reportedExternalIP)
         {
             Hosts.SetService(true);
-            FormRunner run = FormRunner.Run(form => form.Click("btnIsServerReachable"));
+            FormRunner run = FormRunner.Run(form =>
+            {
+                form.Get<TextBox>("textExternalIP").Text = reportedExternalIP;
+                form.Click("btnIsServerReachable");
+            });
             Assert.Equal("Communication Success: SynoLin's Mobile Gateway successfully communicated with IP:127.0.0.1 on Port:8732", run.Boxes.Single());
         }
     }
