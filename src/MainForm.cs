@@ -20,7 +20,7 @@ namespace RegistrationAPI_Tester
         /// </summary>
         internal static bool IsOnSynoLinNetwork = false;
         internal static string curRunningDirectory = "";
-        internal const uint INTERNAL_CHANNEL_PORT = (uint)1945;
+        internal const uint INTERNAL_CHANNEL_PORT = 1945;
         internal const string MOBILE_API_SERVICE_NAME = "SynoLin MSL Mobile Api Server";
         internal const string MOBILE_API_SERVICE_EXE = "PlutoServer.MSL.exe";
 
@@ -42,16 +42,14 @@ namespace RegistrationAPI_Tester
         {
             get
             {
-                string strSetupFileNameNPath = Yaulw.Tools.PathNaming.PathEndsWithSlash(Path.GetTempPath()) + "SetupMini.exe";
-                return strSetupFileNameNPath;                
+                return Yaulw.Tools.PathNaming.PathEndsWithSlash(Path.GetTempPath()) + "SetupMini.exe";
             }
         }
         private static string SetupFileNameNPath
         {
             get
             {
-                string strSetupFileNameNPath = Yaulw.Tools.PathNaming.PathEndsWithSlash(Path.GetTempPath()) + "Setup.exe";
-                return strSetupFileNameNPath;
+                return Yaulw.Tools.PathNaming.PathEndsWithSlash(Path.GetTempPath()) + "Setup.exe";
             }
         }
 
@@ -122,8 +120,7 @@ namespace RegistrationAPI_Tester
                 OnlineVersion = OnlineVersion.Trim();
                 try
                 {
-                    System.Version OnlineV = new System.Version(OnlineVersion);
-                    return OnlineV;
+                    return new System.Version(OnlineVersion);
                 }
                 catch (Exception)
                 {
@@ -326,12 +323,10 @@ namespace RegistrationAPI_Tester
             {
                 IPAddress externalIP = IPAddress.Any;
                 UInt32 externalPort = 0;
-                bool bIsValid =  IPAddress.TryParse(IP,out externalIP) &&
+                return IPAddress.TryParse(IP,out externalIP) &&
                     UInt32.TryParse(Port, out externalPort) &&
                      externalPort > 0 &&
                      Yaulw.Net.IPHostHelper.IsValidIPv4Address(externalIP, false);
-
-                return bIsValid;
             }
             return false;       
         }
