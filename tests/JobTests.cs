@@ -99,7 +99,7 @@ namespace DiagnoseMobile.Tests
                 Assert.False(run.Get<Button>("btnServiceStartStop").Enabled);
             });
             Assert.Equal(MainForm.MOBILE_API_SERVICE_NAME + ": The service successfully started.", started.Boxes.Single());
-            Assert.True(Hosts.WaitFor(() => Hosts.IsPortOpen(1945)));
+            Assert.True(Hosts.WaitFor(() => Hosts.IsPortOpen((int)MainForm.INTERNAL_CHANNEL_PORT)));
 
             FormRunner stopped = FormRunner.Run(run =>
             {
@@ -107,7 +107,7 @@ namespace DiagnoseMobile.Tests
                 Assert.Equal("Service not running", run.Text("lblServiceStatus"));
             });
             Assert.Equal(MainForm.MOBILE_API_SERVICE_NAME + ": The service successfully stopped.", stopped.Boxes.Single());
-            Assert.False(Hosts.IsPortOpen(1945));
+            Assert.False(Hosts.IsPortOpen((int)MainForm.INTERNAL_CHANNEL_PORT));
         }
 
         [Theory]
@@ -122,7 +122,7 @@ namespace DiagnoseMobile.Tests
             FormRunner.Run(run => run.Click(button), "Yes");
             Assert.Equal(File.ReadAllBytes(Path.Combine(Hosts.Bin, setup)), File.ReadAllBytes(downloaded));
             Assert.True(Hosts.WaitFor(() => File.Exists(Hosts.SetupLog) && File.ReadAllText(Hosts.SetupLog).StartsWith(setup + " ")));
-            Assert.False(Hosts.IsPortOpen(1945));
+            Assert.False(Hosts.IsPortOpen((int)MainForm.INTERNAL_CHANNEL_PORT));
         }
 
         [Fact]

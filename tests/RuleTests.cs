@@ -83,7 +83,7 @@ namespace DiagnoseMobile.Tests
         {
             Hosts.SetService(false);
             string processIdFile = Path.Combine(Path.GetTempPath(), MainForm.MOBILE_API_SERVICE_NAME + ".pid");
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 1945);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, (int)MainForm.INTERNAL_CHANNEL_PORT);
             File.WriteAllText(processIdFile, Process.GetCurrentProcess().Id.ToString());
             try
             {
@@ -131,7 +131,7 @@ namespace DiagnoseMobile.Tests
             }, "No");
             Assert.StartsWith("Do you want to continue?: ", run.Boxes.Single());
             Assert.False(File.Exists(downloaded));
-            Assert.True(Hosts.IsPortOpen(1945));
+            Assert.True(Hosts.IsPortOpen((int)MainForm.INTERNAL_CHANNEL_PORT));
         }
 
         [Fact]
@@ -141,7 +141,7 @@ namespace DiagnoseMobile.Tests
             FormRunner run = null;
             Hosts.WithoutFile("SetupMini.exe", () => run = FormRunner.Run(form => form.Click("btnUpdateService")));
             Assert.StartsWith("Updating the Service failed: Failed to download", run.Boxes.Single());
-            Assert.True(Hosts.IsPortOpen(1945));
+            Assert.True(Hosts.IsPortOpen((int)MainForm.INTERNAL_CHANNEL_PORT));
         }
 
         [Theory]
