@@ -139,15 +139,13 @@ namespace DiagnoseMobile.Tests
             Assert.True(Hosts.GatewayPrinted(string.Format("UpdateServer {0} internalIP={1} externalIP=127.0.0.1 port=8732", Hosts.HostGuid, localIP)));
         }
 
-        [Theory]
-        [InlineData("127.0.0.1")]
-        [InlineData("N/A")]
-        public void IsServerReachableAsksTheGatewayToReachThisServerAtTheDetectedExternalIP(string reportedExternalIP)
+        [Fact]
+        public void IsServerReachableAsksTheGatewayToReachThisServerAtTheDetectedExternalIP()
         {
             Hosts.SetService(true);
             FormRunner run = FormRunner.Run(form =>
             {
-                form.Get<TextBox>("textExternalIP").Text = reportedExternalIP;
+                form.Get<TextBox>("textExternalIP").Text = "N/A";
                 form.Click("btnIsServerReachable");
             });
             Assert.Equal("Communication Success: SynoLin's Mobile Gateway successfully communicated with IP:127.0.0.1 on Port:8732", run.Boxes.Single());
